@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace IxvoLio.Abp.Platform;
+
+public class PlatformHttpApiModule : AbpModule
+{
+}

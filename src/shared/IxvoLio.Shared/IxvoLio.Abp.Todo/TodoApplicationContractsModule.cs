@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace IxvoLio.Abp.Todo;
+
+public class TodoApplicationContractsModule : AbpModule
+{
+}

@@ -1,0 +1,5 @@
+using Microsoft.EntityFrameworkCore;
+
+namespace IxvoLio.Abp.Wechat.EntityFrameworkCore;
+
+public class WechatDbContext(DbContextOptions<WechatDbContext> options) : DbContext(options);
