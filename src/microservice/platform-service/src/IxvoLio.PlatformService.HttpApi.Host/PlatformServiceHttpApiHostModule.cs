@@ -18,6 +18,7 @@ using IxvoLio.Abp.IdentityServer.EntityFrameworkCore;
 using IxvoLio.Abp.Platform;
 using IxvoLio.Abp.Platform.EntityFrameworkCore;
 using IxvoLio.Abp.Wechat.EntityFrameworkCore;
+using IxvoLio.PlatformService.EntityFrameworkCore;
 
 namespace IxvoLio.PlatformService;
 
@@ -65,6 +66,16 @@ public class PlatformServiceHttpApiHostModule : AbpModule
         });
     }
 
+
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        ConfigureBlobStoring(context.Services.GetConfiguration());
+        ConfigureDbContext();
+        Configure<AbpRabbitMqBackgroundJobOptions>(Configure);
+        context.Services.AddAbpDbContext<PlatformMigrationDbContext>();
+        context.Services.AddAbpDbContext<IdentityServerMigrationDbContext>();
+        context.Services.AddAbpDbContext<PlatformServiceDbContext>();
+    }
 
     private void ConfigureDbContext()
     {

@@ -11,5 +11,9 @@ namespace IxvoLio.PlatformService.Migrations
     [Migration("20240126041703_Abp8")]
     public partial class Abp8 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

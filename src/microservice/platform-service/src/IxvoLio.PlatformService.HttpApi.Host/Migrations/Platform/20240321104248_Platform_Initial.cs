@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
-using Volo.Abp.EntityFrameworkCore.Modeling;
 using IxvoLio.PlatformService.EntityFrameworkCore;
 
 #nullable disable
@@ -12,5 +11,9 @@ namespace IxvoLio.PlatformService.Migrations
     [Migration("20240321104248_Platform_Initial")]
     public partial class Platform_Initial : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }
