@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
+using IxvoLio.Shared.Hosting.AspNetCore;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
 using MySqlConnector;
@@ -33,9 +35,9 @@ public sealed class TestDatabase : IDisposable
         return new MySqlCommand(sql, connection).ExecuteScalar();
     }
 
-    public static async System.Threading.Tasks.Task<WebApplication> StartAsync(params string[] args)
+    public static async Task<WebApplication> StartAsync(params string[] args)
     {
-        var app = await Shared.Hosting.AspNetCore.ApplicationBuilderHelper.BuildApplicationAsync<PlatformServiceHttpApiHostModule>(args);
+        var app = await ApplicationBuilderHelper.BuildApplicationAsync<PlatformServiceHttpApiHostModule>(args);
         await app.InitializeApplicationAsync();
         return app;
     }

@@ -73,9 +73,9 @@ namespace Volo.Abp.Data
 {
     public class DefaultConnectionStringResolver(IConfiguration configuration)
     {
-        public string Resolve(string connectionStringName = "Default")
+        public string Resolve()
         {
-            return configuration.GetConnectionString(connectionStringName);
+            return configuration.GetConnectionString("Default");
         }
     }
 }
