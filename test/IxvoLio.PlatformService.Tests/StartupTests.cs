@@ -21,6 +21,13 @@ public class StartupTests
         const string applied = "20240126041703_Abp8,20240321104248_Platform_Initial,20240321104333_IdentityServer_Initial";
         Assert.Equal(applied, database.Query(History));
 
+        database.Query("INSERT INTO IdsApiResources (Id, Enabled, Name, DisplayName, Description, ShowInDiscoveryDocument, NonEditable, CreationTime) " +
+                       "VALUES ('orders', 1, 'orders', '订单接口', '订单服务的接口', 1, 0, NOW())");
+        Assert.Equal("订单接口 订单服务的接口", database.Query("SELECT CONCAT(DisplayName, ' ', Description) FROM IdsApiResources"));
+        database.Query("INSERT INTO IdsPersistedGrants (`Key`, Type, SubjectId, SessionId, Data, ClientId, Description, Expiration, CreationTime) " +
+                       "VALUES ('k', 'refresh_token', 's', 'x', '{\"name\":\"张三\"}', 'web', '张三的令牌', NOW(), NOW())");
+        Assert.Equal("{\"name\":\"张三\"} 张三的令牌", database.Query("SELECT CONCAT(Data, ' ', Description) FROM IdsPersistedGrants"));
+
         await (await TestDatabase.StartAsync(database.Argument)).DisposeAsync();
 
         Assert.Equal(applied, database.Query(History));

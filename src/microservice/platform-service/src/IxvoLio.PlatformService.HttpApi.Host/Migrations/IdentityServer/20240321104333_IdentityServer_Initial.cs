@@ -29,9 +29,9 @@ namespace IxvoLio.PlatformService.Migrations
                     Name = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: false, comment: "名称")
                         .Annotation("MySql:CharSet", "ascii"),
                     DisplayName = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: true, comment: "显示名称")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Description = table.Column<string>(type: "varchar(1000)", maxLength: 1000, nullable: true, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     AllowedAccessTokenSigningAlgorithms = table.Column<string>(type: "varchar(100)", maxLength: 100, nullable: true, comment: "签名算法")
                         .Annotation("MySql:CharSet", "ascii"),
                     ShowInDiscoveryDocument = table.Column<bool>(type: "bit", nullable: false, comment: "是否显示在文档中"),
@@ -63,9 +63,9 @@ namespace IxvoLio.PlatformService.Migrations
                     Name = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: false, comment: "名称")
                         .Annotation("MySql:CharSet", "ascii"),
                     DisplayName = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: true, comment: "显示名称")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Description = table.Column<string>(type: "varchar(1000)", maxLength: 1000, nullable: true, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Required = table.Column<bool>(type: "bit", nullable: false, comment: "是否必须的"),
                     Emphasize = table.Column<bool>(type: "bit", nullable: false, comment: "重要的"),
                     ShowInDiscoveryDocument = table.Column<bool>(type: "bit", nullable: false, comment: "是否显示在文档中"),
@@ -99,9 +99,9 @@ namespace IxvoLio.PlatformService.Migrations
                         .Annotation("MySql:CharSet", "ascii"),
                     RequireClientSecret = table.Column<bool>(type: "bit", nullable: false, comment: "是否需要客户端密钥"),
                     ClientName = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: true, comment: "客户端名称")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Description = table.Column<string>(type: "varchar(1000)", maxLength: 1000, nullable: true, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     ClientUri = table.Column<string>(type: "varchar(2000)", maxLength: 2000, nullable: true, comment: "客户端地址")
                         .Annotation("MySql:CharSet", "ascii"),
                     LogoUri = table.Column<string>(type: "varchar(2000)", maxLength: 2000, nullable: true, comment: "Logo地址")
@@ -168,9 +168,9 @@ namespace IxvoLio.PlatformService.Migrations
                     Name = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: false, comment: "名称")
                         .Annotation("MySql:CharSet", "ascii"),
                     DisplayName = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: true, comment: "显示名称")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Description = table.Column<string>(type: "varchar(1000)", maxLength: 1000, nullable: true, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Required = table.Column<bool>(type: "bit", nullable: false, comment: "是否必须的"),
                     Emphasize = table.Column<bool>(type: "bit", nullable: false, comment: "重要的"),
                     ShowInDiscoveryDocument = table.Column<bool>(type: "bit", nullable: false, comment: "是否显示在文档中"),
@@ -204,11 +204,12 @@ namespace IxvoLio.PlatformService.Migrations
                     SessionId = table.Column<string>(type: "varchar(100)", maxLength: 100, nullable: false, comment: "会话Id")
                         .Annotation("MySql:CharSet", "ascii"),
                     ConsumedTime = table.Column<DateTime>(type: "datetime(6)", nullable: true, comment: "消耗时间"),
-                    Data = table.Column<string>(type: "LONGTEXT", nullable: false, comment: "数据"),
+                    Data = table.Column<string>(type: "LONGTEXT", nullable: false, comment: "数据")
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     ClientId = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: false, comment: "客户端标识")
                         .Annotation("MySql:CharSet", "ascii"),
                     Description = table.Column<string>(type: "varchar(200)", maxLength: 200, nullable: false, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Expiration = table.Column<DateTime>(type: "datetime(6)", nullable: false, comment: "过期时间"),
                     CreationTime = table.Column<DateTime>(type: "datetime(6)", nullable: false, comment: "创建时间"),
                     CreatorId = table.Column<Guid>(type: "char(36)", nullable: true, comment: "创建人"),
@@ -314,7 +315,7 @@ namespace IxvoLio.PlatformService.Migrations
                     ApiResourceId = table.Column<string>(type: "varchar(40)", nullable: false, comment: "接口资源Id")
                         .Annotation("MySql:CharSet", "ascii"),
                     Description = table.Column<string>(type: "varchar(1000)", maxLength: 1000, nullable: true, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Value = table.Column<string>(type: "varchar(4000)", maxLength: 4000, nullable: false, comment: "值")
                         .Annotation("MySql:CharSet", "ascii"),
                     Expiration = table.Column<DateTime>(type: "datetime(6)", nullable: true, comment: "过期时间"),
@@ -622,7 +623,7 @@ namespace IxvoLio.PlatformService.Migrations
                     ClientId = table.Column<string>(type: "varchar(40)", nullable: false, comment: "客户端Id")
                         .Annotation("MySql:CharSet", "ascii"),
                     Description = table.Column<string>(type: "varchar(1000)", maxLength: 1000, nullable: true, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Value = table.Column<string>(type: "varchar(4000)", maxLength: 4000, nullable: false, comment: "值")
                         .Annotation("MySql:CharSet", "ascii"),
                     Expiration = table.Column<DateTime>(type: "datetime(6)", nullable: true, comment: "过期时间"),
@@ -793,7 +794,7 @@ namespace IxvoLio.PlatformService.Migrations
                     ApiResourceId = table.Column<string>(type: "varchar(40)", nullable: false, comment: "接口资源Id")
                         .Annotation("MySql:CharSet", "ascii"),
                     Description = table.Column<string>(type: "varchar(1000)", maxLength: 1000, nullable: true, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Value = table.Column<string>(type: "varchar(4000)", maxLength: 4000, nullable: false, comment: "值")
                         .Annotation("MySql:CharSet", "ascii"),
                     Expiration = table.Column<DateTime>(type: "datetime(6)", nullable: true, comment: "过期时间"),
@@ -1101,7 +1102,7 @@ namespace IxvoLio.PlatformService.Migrations
                     ClientId = table.Column<string>(type: "varchar(40)", nullable: false, comment: "客户端Id")
                         .Annotation("MySql:CharSet", "ascii"),
                     Description = table.Column<string>(type: "varchar(1000)", maxLength: 1000, nullable: true, comment: "描述")
-                        .Annotation("MySql:CharSet", "ascii"),
+                        .Annotation("MySql:CharSet", "utf8mb4"),
                     Value = table.Column<string>(type: "varchar(4000)", maxLength: 4000, nullable: false, comment: "值")
                         .Annotation("MySql:CharSet", "ascii"),
                     Expiration = table.Column<DateTime>(type: "datetime(6)", nullable: true, comment: "过期时间"),
